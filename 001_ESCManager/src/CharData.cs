@@ -1,0 +1,8 @@
+namespace ESCManager
+{
+    public interface CharData
+    {
+        string GetStringNames();
+        string GetStringValues();
+    }
+}
