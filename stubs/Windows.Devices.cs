@@ -35,6 +35,10 @@ namespace Windows.Devices.Bluetooth
         public string Name;
         public string DeviceId = "BluetoothLE#" + Guid.NewGuid();
         public List<GattDeviceService> Services = new List<GattDeviceService>();
+        /// <summary>
+        /// What a service lookup answers: Unreachable for an ESC out of range; a reachable one without the service answers Success with none.
+        /// </summary>
+        public GattCommunicationStatus Status = GattCommunicationStatus.Success;
 
         public BluetoothLEDevice(string _Name) { Name = _Name; }
 
@@ -44,9 +48,8 @@ namespace Windows.Devices.Bluetooth
 
         public Task<GattDeviceServicesResult> GetGattServicesForUuidAsync(Guid _Uuid, BluetoothCacheMode _Mode)
         {
-            var found = Services.Where(s => s.Uuid == _Uuid).ToList();
-            var status = found.Count > 0 ? GattCommunicationStatus.Success : GattCommunicationStatus.Unreachable;
-            return Task.FromResult(new GattDeviceServicesResult { Status = status, Services = found });
+            var found = Status == GattCommunicationStatus.Success ? Services.Where(s => s.Uuid == _Uuid).ToList() : new List<GattDeviceService>();
+            return Task.FromResult(new GattDeviceServicesResult { Status = Status, Services = found });
         }
     }
 }

@@ -72,6 +72,8 @@ namespace Tests
 
             BluetoothLEDevice.Devices.Add(new BluetoothLEDevice("ImpESC-8"));
             Assert.False(await new BLEDataSerivce("ImpESC-8", true).Start());
+            BluetoothLEDevice.Devices.Add(new BluetoothLEDevice("ImpESC-6") { Status = GattCommunicationStatus.Unreachable });
+            Assert.False(await new BLEDataSerivce("ImpESC-6", true).Start());
 
             AddEsc("ImpESC-9");
             Assert.False(await new BLEDataSerivce("ImpESC-9", true).Start());

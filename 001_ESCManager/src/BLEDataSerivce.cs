@@ -29,7 +29,7 @@ namespace ESCManager
         {
             // Uncached asks the device itself rather than the system's stored GATT data.
             var result = await Device.GetGattServicesForUuidAsync(Guid.Parse(ServiceGUID), BluetoothCacheMode.Uncached);
-            if (result.Status != GattCommunicationStatus.Success) return false;
+            if (result.Status != GattCommunicationStatus.Success || result.Services.Count == 0) return false;
             await result.Services[0].RequestAccessAsync();
             try
             {
