@@ -48,7 +48,7 @@ namespace Windows.Devices.Bluetooth
 
         public Task<GattDeviceServicesResult> GetGattServicesForUuidAsync(Guid _Uuid, BluetoothCacheMode _Mode)
         {
-            var found = Status == GattCommunicationStatus.Success ? Services.Where(s => s.Uuid == _Uuid).ToList() : new List<GattDeviceService>();
+            var found = Services.Where(s => s.Uuid == _Uuid).ToList();
             return Task.FromResult(new GattDeviceServicesResult { Status = Status, Services = found });
         }
     }
