@@ -9,7 +9,7 @@ namespace ESCManager
     {
         string Filter;
         List<string> Names = new List<string>();
-        public event DeviceListUpdate DeviceListUpdateInterpret;
+        public event DeviceListUpdate DeviceListUpdateEvent;
         public delegate void DeviceListUpdate(List<string> _Devices);
 
         public BLEDeviceListener(string _Filter)
@@ -22,7 +22,7 @@ namespace ESCManager
         {
             var devices = await DeviceInformation.FindAllAsync(BluetoothLEDevice.GetDeviceSelector());
             Names = devices.Where(d => d.Name.Contains(Filter)).Select(d => d.Name).ToList();
-            DeviceListUpdateInterpret?.Invoke(Names);
+            DeviceListUpdateEvent?.Invoke(Names);
         }
 
         public string GetName(int _Index)

@@ -22,7 +22,7 @@ namespace ESCDeviceFound
         public void Start()
         {
             BLEDeviceListener = new BLEDeviceListener("ImpESC");
-            BLEDeviceListener.DeviceListUpdateInterpret += (List<string>_Devices) => 
+            BLEDeviceListener.DeviceListUpdateEvent += (List<string>_Devices) => 
             {
                 // Invoke runs the list update on the UI thread that owns LBox.
                 this.Invoke(new Action(() =>
